@@ -1,0 +1,37 @@
+using DxLibDLL;
+using STATIC_DATA;
+using VisualStudio2015.Main;
+using Xunit;
+
+namespace Tests
+{
+    public class ActionTests : DxTest
+    {
+        [Fact]
+        public void KeyCheckAnswersOncePerPress()
+        {
+            Action ac = new Action();
+            DX.keys[DX.KEY_INPUT_SPACE] = true;
+            Assert.Equal(1, ac.KeyCheck(DX.KEY_INPUT_SPACE));
+            Assert.Equal(0, ac.KeyCheck(DX.KEY_INPUT_SPACE));
+            DX.keys[DX.KEY_INPUT_SPACE] = false;
+            Assert.Equal(0, ac.KeyCheck(DX.KEY_INPUT_SPACE));
+            DX.keys[DX.KEY_INPUT_SPACE] = true;
+            Assert.Equal(1, ac.KeyCheck(DX.KEY_INPUT_SPACE));
+        }
+
+        [Fact]
+        public void GetMoveGivesOldMinusNewLeftOfSizeW()
+        {
+            Action ac = new Action();
+            Press(100, 200, DX.MOUSE_INPUT_LEFT);
+            ac.getMove();
+            Press(110, 195, DX.MOUSE_INPUT_LEFT);
+            Assert.Equal(new[] { -10, 5 }, ac.getMove());
+            Press(NEW_DATA.SIZE_W, 195, DX.MOUSE_INPUT_LEFT);
+            Assert.Equal(new[] { 0, 0 }, ac.getMove());
+            Press(NEW_DATA.SIZE_W + 20, 195, DX.MOUSE_INPUT_LEFT);
+            Assert.Equal(new[] { 0, 0 }, ac.getMove());
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using System.Drawing;
+using System.IO;
+using DxLibDLL;
+using VisualStudio2015.Main;
+using Xunit;
+
+namespace Tests
+{
+    public class CameraButtonTests : DxTest
+    {
+        [Fact]
+        public void ClickOnEmptySlotSavesPartsAndSquare()
+        {
+            DX.DrawBox(50, 60, 350, 360, DX.GetColor(10, 200, 30), DX.TRUE);
+            cameraButton camera = new cameraButton(0, 0, 100, -1, 5, 50, 60);
+            Press(60, 40 + 5 * 100 + 10, DX.MOUSE_INPUT_LEFT);
+
+            Assert.Equal(1, camera.systemButton(2, 1));
+
+            Assert.Equal("2,1", File.ReadAllText("system/item/save/data5.txt").Trim());
+            using (Bitmap bmp = new Bitmap("system/item/save/camera5.bmp"))
+            {
+                Assert.Equal(new Size(300, 300), bmp.Size);
+                Assert.Equal(Color.FromArgb(10, 200, 30).ToArgb(), bmp.GetPixel(150, 150).ToArgb());
+            }
+            Assert.Equal(2, camera.getEyeNum());
+            Assert.Equal(1, camera.getMouthNum());
+        }
+    }
+}
