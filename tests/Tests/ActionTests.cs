@@ -33,5 +33,14 @@ namespace Tests
             Press(NEW_DATA.SIZE_W + 20, 195, DX.MOUSE_INPUT_LEFT);
             Assert.Equal(new[] { 0, 0 }, ac.getMove());
         }
+
+        [Fact]
+        public void ContactCountsSharedEdgesAsOverlap()
+        {
+            Action ac = new Action();
+            Assert.Equal(1, ac.contact(10, 10, 20, 20, 10, 10, 5, 5));
+            Assert.Equal(1, ac.contact(10, 10, 20, 20, 10, 10, 20, 20));
+            Assert.Equal(0, ac.contact(10, 10, 20, 20, 30, 10, 5, 5));
+        }
     }
 }

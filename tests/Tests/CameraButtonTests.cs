@@ -26,5 +26,19 @@ namespace Tests
             Assert.Equal(2, camera.getEyeNum());
             Assert.Equal(1, camera.getMouthNum());
         }
+
+        [Fact]
+        public void SlotFilesAreReadBackOnStart()
+        {
+            // Mono の WriteLine は "\n" で終わる
+            File.WriteAllText("system/item/save/data6.txt", "false\n");
+            Assert.Equal(0, new cameraButton(0, 0, 100, -1, 6, 0, 0).getFlag());
+
+            File.WriteAllText("system/item/save/data7.txt", "1,2\n");
+            cameraButton filled = new cameraButton(0, 0, 100, -1, 7, 0, 0);
+            Assert.Equal(1, filled.getFlag());
+            Assert.Equal(1, filled.getEyeNum());
+            Assert.Equal(2, filled.getMouthNum());
+        }
     }
 }

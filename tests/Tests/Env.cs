@@ -18,7 +18,7 @@ namespace Tests
         {
             Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "system"), Path.Combine(root, "system"));
             Directory.SetCurrentDirectory(root);
-            AppDomain.CurrentDomain.ProcessExit += (s, e) => Directory.Delete(root, true);
+            AppDomain.CurrentDomain.DomainUnload += (s, e) => Directory.Delete(root, true);
             // 音のハンドルは DATA の初期化時にカレントフォルダから読まれる
             RuntimeHelpers.RunClassConstructor(typeof(DATA).TypeHandle);
             DX.SetGraphMode(NEW_DATA.GAMEN_SIZE_W, NEW_DATA.GAMEN_SIZE_H, 32);

@@ -12,18 +12,18 @@ namespace VisualStudio2015.Main
 
         /// <summary>
         /// Overlap test for two rectangles given as x, y, width, height. Returns 1 only when they
-        /// overlap and 0 otherwise. Edges are compared strictly, so rectangles that share the same
-        /// left or top edge (ax == bx) count as no hit.
+        /// overlap and 0 otherwise. Rectangles that share the same left or top edge (ax == bx)
+        /// overlap.
         /// </summary>
         public int contact(int ax, int ay, int aw, int ah, int bx, int by, int bw, int bh)
         {
             int hantei = 0;
 
             // 二点AB間の判定（X座標）
-            if((ax > bx && ax < bx + bw)|| (bx > ax && bx < ax + aw))
+            if((ax >= bx && ax < bx + bw)|| (bx >= ax && bx < ax + aw))
             {
                 // 二点AB間の判定（Y座標）
-                if ((ay > by && ay < by + bh) || (by > ay && by < ay + ah))
+                if ((ay >= by && ay < by + bh) || (by >= ay && by < ay + ah))
                 {
                     hantei = 1;
                 }

@@ -10,8 +10,8 @@ using STATIC_DATA;
 namespace VisualStudio2015.Main
 {
     /// <summary>
-    /// Loads every png in four folders once. A part's number is its position in the
-    /// Directory.GetFiles result, and that is the number saved in the slot files.
+    /// Loads every png in four folders once. A part's number is its position in its folder's
+    /// files sorted by name, and that is the number saved in the slot files.
     /// </summary>
     class DrawImage
     {
@@ -34,19 +34,19 @@ namespace VisualStudio2015.Main
             DX.SetUseASyncLoadFlag(DX.TRUE);
 
             foreach (string strPath in System.IO.Directory.GetFiles(@".\\system\\item\\image\\icon_eye"
-                , "*.png", System.IO.SearchOption.TopDirectoryOnly))
+                , "*.png", System.IO.SearchOption.TopDirectoryOnly).OrderBy(f => f))
             {
                 iconEyeImage.Add(DX.LoadGraph(strPath));
             }
 
             foreach (string strPath in System.IO.Directory.GetFiles(@".\\system\\item\\image\\icon_mouth"
-               , "*.png", System.IO.SearchOption.TopDirectoryOnly))
+               , "*.png", System.IO.SearchOption.TopDirectoryOnly).OrderBy(f => f))
             {
                 iconMouthImage.Add(DX.LoadGraph(strPath));
             }
 
             string[] files = System.IO.Directory.GetFiles(@".\\system\\item\\image\\base"
-               , "*.png", System.IO.SearchOption.TopDirectoryOnly);
+               , "*.png", System.IO.SearchOption.TopDirectoryOnly).OrderBy(f => f).ToArray();
 
             // Counts only the base folder.
             strokeImageNum = files.Length;
@@ -58,7 +58,7 @@ namespace VisualStudio2015.Main
 
 
             foreach (string strPath in System.IO.Directory.GetFiles(@".\\system\\item\\image\\finish"
-               , "*.png", System.IO.SearchOption.TopDirectoryOnly))
+               , "*.png", System.IO.SearchOption.TopDirectoryOnly).OrderBy(f => f))
             {
                 baseFinishImage.Add(DX.LoadGraph(strPath));
             }

@@ -27,11 +27,9 @@ namespace VisualStudio2015.Main
 
             try
             {
-                // folderTotals is set before loading. If a folder is missing or folderTotal is
-                // above 9, the exception is caught, leaving the lists loaded so far plus an empty
-                // list for the failing folder, and getImage still indexes them.
-                this.folderTotals = folderTotal;
-
+                // folderTotals is set once every folder is loaded. If a folder is missing or
+                // folderTotal is above 9, the exception is caught and it stays 0, so getImage
+                // returns 0.
                 for (int i=0;i< folderTotal; i++)
                 {
                     List<int> list = new List<int>();
@@ -39,7 +37,7 @@ namespace VisualStudio2015.Main
 
                     // ファイルパス（フォルダパス）作成
                     string[] files = System.IO.Directory.GetFiles(@".\\system\\item\\image\\"+dir +"\\"+ modeName[i]
-                       , "*.png", System.IO.SearchOption.TopDirectoryOnly);
+                       , "*.png", System.IO.SearchOption.TopDirectoryOnly).OrderBy(f => f).ToArray();
 
                     // Ends up as the count of the last folder read.
                     strokeImageNum = files.Length;
@@ -53,7 +51,7 @@ namespace VisualStudio2015.Main
                     }
                 }
 
-                
+                this.folderTotals = folderTotal;
 
 
             }

@@ -243,8 +243,8 @@ namespace VisualStudio2015.Main
         // 初期化
         public void fileCheck()
         {
-            // パスを結合する
-            string filepath = "system\\item\\save\\data" + num.ToString() + ".txt";
+            // パスを結合する（File.Exists は Mono では \ 区切りを読まない）
+            string filepath = Path.Combine("system", "item", "save", "data" + num.ToString() + ".txt");
 
             if (File.Exists(filepath))
             {
@@ -254,10 +254,10 @@ namespace VisualStudio2015.Main
 
                 sr.Close();
 
-                // WriteLine leaves "false\r\n", which marks an empty slot. Anything else is read
-                // as "eye,mouth". The trailing "\r\n" after the mouth value is whitespace that
-                // int.Parse accepts.
-                if (data != "false\r\n")
+                // "false" (with "\r\n" or "\n" after it, as WriteLine leaves) marks an empty slot.
+                // Anything else is read as "eye,mouth". The line end after the mouth value is
+                // whitespace that int.Parse accepts.
+                if (data.TrimEnd() != "false")
                 {
                     string[] values = data.Split(',');
 
