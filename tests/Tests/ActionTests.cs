@@ -1,3 +1,4 @@
+using System.Drawing;
 using DxLibDLL;
 using STATIC_DATA;
 using VisualStudio2015.Main;
@@ -41,6 +42,21 @@ namespace Tests
             Assert.Equal(1, ac.contact(10, 10, 20, 20, 10, 10, 5, 5));
             Assert.Equal(1, ac.contact(10, 10, 20, 20, 10, 10, 20, 20));
             Assert.Equal(0, ac.contact(10, 10, 20, 20, 30, 10, 5, 5));
+        }
+
+        [Fact]
+        public void OwnCursorIsDrawnOnlyWithCursorZero()
+        {
+            Action ac = new Action();
+            DX.ClearDrawScreen();
+            Press(500, 500, 0);
+            ac.mouseCursor();
+            Assert.Equal(Color.Black.ToArgb(), Pixel(500, 500).ToArgb());
+
+            NEW_DATA.CURSOR = 0;
+            ac.mouseCursor();
+            NEW_DATA.CURSOR = 1;
+            Assert.Equal(Color.White.ToArgb(), Pixel(500, 500).ToArgb());
         }
     }
 }

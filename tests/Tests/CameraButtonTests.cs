@@ -40,5 +40,21 @@ namespace Tests
             Assert.Equal(1, filled.getEyeNum());
             Assert.Equal(2, filled.getMouthNum());
         }
+
+        [Fact]
+        public void HoldingPShowsFrameAtCursor()
+        {
+            cameraButton camera = new cameraButton(0, 0, 100, -1, 8, 0, 0);
+            Press(200, 300, 0);
+            camera.systemButton(0, 0);
+            DX.ClearDrawScreen();
+            camera.drawButton();
+            Assert.Equal(Color.Black.ToArgb(), Pixel(200, 450).ToArgb());
+
+            DX.keys[DX.KEY_INPUT_P] = true;
+            camera.drawButton();
+            Assert.Equal(Color.FromArgb(80, 80, 0).ToArgb(), Pixel(200, 450).ToArgb());
+            Assert.Equal(Color.FromArgb(80, 80, 0).ToArgb(), Pixel(499, 450).ToArgb());
+        }
     }
 }

@@ -32,8 +32,7 @@ namespace Tests
             for (int i = 0; i < 12; i++)
             {
                 DX.DrawExtendGraph(0, 0, 8, 8, di.getEyeIconImage(i), DX.TRUE);
-                DX.SaveDrawScreen(0, 0, 8, 8, "pixel.bmp");
-                using (Bitmap bmp = new Bitmap("pixel.bmp")) Assert.Equal((i + 1) * 20, bmp.GetPixel(4, 4).R);
+                Assert.Equal((i + 1) * 20, Pixel(4, 4).R);
             }
         }
 

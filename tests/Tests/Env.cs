@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Runtime.CompilerServices;
 using DxLibDLL;
@@ -46,6 +47,13 @@ namespace Tests
             Directory.CreateDirectory(dir);
             Directory.SetCurrentDirectory(dir);
             return dir;
+        }
+
+        // 裏画面の一点の色
+        protected static Color Pixel(int x, int y)
+        {
+            DX.SaveDrawScreen(x, y, x + 1, y + 1, "pixel.bmp");
+            using (Bitmap bmp = new Bitmap("pixel.bmp")) return bmp.GetPixel(0, 0);
         }
 
         protected static void Press(int x, int y, int input)
