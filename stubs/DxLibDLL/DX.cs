@@ -24,7 +24,6 @@ namespace DxLibDLL
         public const int DX_BLENDMODE_ALPHA = 1;
         public const int DX_PLAYTYPE_BACK = 1;
         public const int MOUSE_INPUT_LEFT = 1;
-        public const int MOUSE_INPUT_RIGHT = 2;
 
         // キーの値は Windows Forms の Keys の値
         public const int KEY_INPUT_ESCAPE = (int)Keys.Escape;
@@ -87,8 +86,8 @@ namespace DxLibDLL
                 if (windowMode == FALSE) window.WindowState = FormWindowState.Maximized;
                 if (iconHandle != IntPtr.Zero) window.Icon = Icon.FromHandle(iconHandle);
                 window.MouseMove += (s, e) => { mouseX = e.X; mouseY = e.Y; };
-                window.MouseDown += (s, e) => { mouseInput |= Button(e.Button); };
-                window.MouseUp += (s, e) => { mouseInput &= ~Button(e.Button); };
+                window.MouseDown += (s, e) => { if (e.Button == MouseButtons.Left) mouseInput |= MOUSE_INPUT_LEFT; };
+                window.MouseUp += (s, e) => { if (e.Button == MouseButtons.Left) mouseInput &= ~MOUSE_INPUT_LEFT; };
                 window.KeyDown += (s, e) => { keys[(int)e.KeyCode & 255] = true; };
                 window.KeyUp += (s, e) => { keys[(int)e.KeyCode & 255] = false; };
                 window.FormClosed += (s, e) => { closed = true; };
@@ -106,11 +105,6 @@ namespace DxLibDLL
                 Console.Error.WriteLine(e.Message);
                 return -1;
             }
-        }
-
-        static int Button(MouseButtons b)
-        {
-            return (b == MouseButtons.Left ? MOUSE_INPUT_LEFT : 0) | (b == MouseButtons.Right ? MOUSE_INPUT_RIGHT : 0);
         }
 
         public static int DxLib_End()
@@ -144,7 +138,7 @@ namespace DxLibDLL
 
         public static int SetDrawBlendMode(int blendMode, int blendParam)
         {
-            blendAlpha = blendMode == DX_BLENDMODE_ALPHA ? Math.Max(0, Math.Min(255, blendParam)) : 255;
+            blendAlpha = blendMode == DX_BLENDMODE_ALPHA ? blendParam : 255;
             return 0;
         }
 
