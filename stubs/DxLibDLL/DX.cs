@@ -163,7 +163,6 @@ namespace DxLibDLL
         {
             if (window == null || closed) return -1;
             using (Graphics front = window.CreateGraphics()) front.DrawImageUnscaled(back, 0, 0);
-            Application.DoEvents();
             long wait = lastFlip + 16 - clock.ElapsedMilliseconds;
             if (wait > 0) Thread.Sleep((int)wait);
             lastFlip = clock.ElapsedMilliseconds;
