@@ -185,16 +185,25 @@ namespace DxLibDLL
             }
         }
 
+        // 画像を捨てる（ハンドルは以後無効）
+        public static int DeleteGraph(int grHandle)
+        {
+            if (grHandle <= 0 || grHandle >= graphs.Count || graphs[grHandle] == null) return -1;
+            graphs[grHandle].Dispose();
+            graphs[grHandle] = null;
+            return 0;
+        }
+
         public static int DrawGraph(int x, int y, int grHandle, int transFlag)
         {
-            if (grHandle <= 0 || grHandle >= graphs.Count) return -1;
+            if (grHandle <= 0 || grHandle >= graphs.Count || graphs[grHandle] == null) return -1;
             return DrawExtendGraph(x, y, x + graphs[grHandle].Width, y + graphs[grHandle].Height, grHandle, transFlag);
         }
 
         // 透過フラグが FALSE なら画像のアルファは使わない
         public static int DrawExtendGraph(int x1, int y1, int x2, int y2, int grHandle, int transFlag)
         {
-            if (grHandle <= 0 || grHandle >= graphs.Count) return -1;
+            if (grHandle <= 0 || grHandle >= graphs.Count || graphs[grHandle] == null) return -1;
             Bitmap image = graphs[grHandle];
             if (transFlag == TRUE && blendAlpha == 255)
             {

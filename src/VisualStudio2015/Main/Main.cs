@@ -61,10 +61,10 @@ namespace VisualStudio2015.Main
                 posX -= move[0];
                 posY -= move[1];
 
-                // 絵と部位の描画
+                // 絵と部位の描画（部位の a フォルダが無ければ部位は描かない）
                 DX.DrawGraph(posX, posY, finish == 1 ? di.getBaseFinishImage(roop) : di.getBaseImage(roop), DX.TRUE);
-                DX.DrawGraph(posX, posY, eye.getImage(finish == 1 ? eyeButton.getFinishMode() : eyeButton.getMode(), roop % eye.getFileLength()), DX.TRUE);
-                DX.DrawGraph(posX, posY, mouth.getImage(finish == 1 ? mouthButton.getFinishMode() : mouthButton.getMode(), roop % mouth.getFileLength()), DX.TRUE);
+                DX.DrawGraph(posX, posY, eye.getImage(finish == 1 ? eyeButton.getFinishMode() : eyeButton.getMode(), roop % Math.Max(1, eye.getFileLength())), DX.TRUE);
+                DX.DrawGraph(posX, posY, mouth.getImage(finish == 1 ? mouthButton.getFinishMode() : mouthButton.getMode(), roop % Math.Max(1, mouth.getFileLength())), DX.TRUE);
 
                 // 右側の欄は絵を隠す
                 DX.DrawBox(NEW_DATA.SIZE_W, 0, NEW_DATA.GAMEN_SIZE_W, NEW_DATA.GAMEN_SIZE_H, DX.GetColor(0, 0, 0), DX.TRUE);

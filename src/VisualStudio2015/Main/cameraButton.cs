@@ -126,6 +126,8 @@ namespace VisualStudio2015.Main
                         // The screen is saved before being loaded back, and the text file is
                         // written last, so the bmp and txt describe the same snapshot.
                         DX.SaveDrawScreen(this.camX, this.camY,this.camX + cameraSize,this.camY+ cameraSize, "system\\item\\save\\camera" + num.ToString() + ".bmp");
+                        // 前の画像を捨ててから読み直す
+                        DX.DeleteGraph(viewImage);
                         viewImage = DX.LoadGraph("system\\item\\save\\camera" + num.ToString() + ".bmp");
 
                         fileWrite();
@@ -147,6 +149,7 @@ namespace VisualStudio2015.Main
                     this.mouthImage = mouthImage;
 
                     DX.SaveDrawScreen(this.camX, this.camY, this.camX + cameraSize, this.camY + cameraSize, "system\\item\\save\\camera" + num.ToString() + ".bmp");
+                    DX.DeleteGraph(viewImage);
                     viewImage = DX.LoadGraph("system\\item\\save\\camera" + num.ToString() + ".bmp");
 
                     fileWrite();
