@@ -185,10 +185,16 @@ namespace DxLibDLL
             }
         }
 
+        // 有効なハンドルの画像（無効なら null）
+        static Bitmap Graph(int grHandle)
+        {
+            return grHandle > 0 && grHandle < graphs.Count ? graphs[grHandle] : null;
+        }
+
         // 画像を捨てる（ハンドルは以後無効）
         public static int DeleteGraph(int grHandle)
         {
-            if (grHandle <= 0 || grHandle >= graphs.Count || graphs[grHandle] == null) return -1;
+            if (Graph(grHandle) == null) return -1;
             graphs[grHandle].Dispose();
             graphs[grHandle] = null;
             return 0;
@@ -196,15 +202,16 @@ namespace DxLibDLL
 
         public static int DrawGraph(int x, int y, int grHandle, int transFlag)
         {
-            if (grHandle <= 0 || grHandle >= graphs.Count || graphs[grHandle] == null) return -1;
-            return DrawExtendGraph(x, y, x + graphs[grHandle].Width, y + graphs[grHandle].Height, grHandle, transFlag);
+            Bitmap image = Graph(grHandle);
+            if (image == null) return -1;
+            return DrawExtendGraph(x, y, x + image.Width, y + image.Height, grHandle, transFlag);
         }
 
         // 透過フラグが FALSE なら画像のアルファは使わない
         public static int DrawExtendGraph(int x1, int y1, int x2, int y2, int grHandle, int transFlag)
         {
-            if (grHandle <= 0 || grHandle >= graphs.Count || graphs[grHandle] == null) return -1;
-            Bitmap image = graphs[grHandle];
+            Bitmap image = Graph(grHandle);
+            if (image == null) return -1;
             if (transFlag == TRUE && blendAlpha == 255)
             {
                 // そのまま描く（ColorMatrix は遅い）
