@@ -42,12 +42,9 @@ namespace VisualStudio2015.Main
                     // Ends up as the count of the last folder read.
                     strokeImageNum = files.Length;
 
-                    int roopCount = 0;
-
                     foreach(string strPath in files)
                     {
                         images[i].Add(DX.LoadGraph(strPath));
-                        roopCount++;
                     }
                 }
 
