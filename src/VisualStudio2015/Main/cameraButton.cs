@@ -177,7 +177,7 @@ namespace VisualStudio2015.Main
                 // ファイルへの書き出し
                 StreamWriter w1 = File.CreateText("system\\item\\save\\data" + num.ToString() +".txt");
 
-                w1.WriteLine($"false");
+                w1.WriteLine("false");
 
                 // ファイルを閉じる
                 w1.Close();
@@ -281,7 +281,7 @@ namespace VisualStudio2015.Main
                 StreamWriter w1 = File.CreateText(filepath);
 
                 // A missing file is created as an empty slot.
-                w1.WriteLine($"false");
+                w1.WriteLine("false");
 
                 // ファイルを閉じる
                 w1.Close();
