@@ -48,7 +48,7 @@ namespace VisualStudio2015.Main
                     , DX.GetColor(0, 0, 0)
 
                     // ※塗りつぶす
-                    , 1);
+                    , DX.TRUE);
 
                 // ※内側の四角を描画
                 DX.DrawBox(mouseX - 4, mouseY - 4, mouseX + 4, mouseY + 4
@@ -57,7 +57,7 @@ namespace VisualStudio2015.Main
                     , DX.GetColor(255, 255, 255)
 
                     // ※塗りつぶす
-                    , 1);
+                    , DX.TRUE);
             }
         }
 
