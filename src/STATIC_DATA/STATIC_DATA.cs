@@ -7,10 +7,10 @@ namespace STATIC_DATA
         /* 内部カメラか外部か */
 
         // 描画ＭＡＸサイズ
-        public static int SIZE_W = 768;
         /// <summary>
         /// getMove ignores drags at x of SIZE_W (768) or more.
         /// </summary>
+        public static int SIZE_W = 768;
         public static int SIZE_H = 1024;
 
         public static int GAMEN_SIZE_W = 1168;
