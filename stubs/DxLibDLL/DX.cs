@@ -18,9 +18,7 @@ namespace DxLibDLL
         public const int FALSE = 0;
         public const int DX_DRAWMODE_NEAREST = 0;
         public const int DX_DRAWMODE_BILINEAR = 1;
-        public const int DX_SCREEN_FRONT = -1;
         public const int DX_SCREEN_BACK = -2;
-        public const int DX_BLENDMODE_NOBLEND = 0;
         public const int DX_BLENDMODE_ALPHA = 1;
         public const int DX_PLAYTYPE_BACK = 1;
         public const int MOUSE_INPUT_LEFT = 1;
@@ -41,8 +39,7 @@ namespace DxLibDLL
         static string title = "DxLib";
         static IntPtr iconHandle = IntPtr.Zero;
         static int windowMode = TRUE, sizeChange = FALSE, mouseDisp = TRUE, drawMode = DX_DRAWMODE_NEAREST;
-        static int width = 640, height = 480, drawScreen = DX_SCREEN_FRONT, blendAlpha = 255;
-        static int alwaysRun, logValid = TRUE, asyncLoad;
+        static int width = 640, height = 480, blendAlpha = 255;
 
         static Form window;
         static bool closed;
@@ -61,14 +58,16 @@ namespace DxLibDLL
             return file.Replace('\\', '/');
         }
 
-        public static int SetOutApplicationLogValidFlag(int flag) { logValid = flag; return 0; }
         public static int SetMainWindowText(string text) { title = text; return 0; }
         public static int SetWindowIconHandle(IntPtr icon) { iconHandle = icon; return 0; }
         public static int ChangeWindowMode(int flag) { windowMode = flag; return 0; }
-        public static int SetAlwaysRunFlag(int flag) { alwaysRun = flag; return 0; }
         public static int SetWindowSizeChangeEnableFlag(int flag) { sizeChange = flag; return 0; }
-        public static int SetUseASyncLoadFlag(int flag) { asyncLoad = flag; return 0; }
-        public static int SetDrawScreen(int screen) { drawScreen = screen; return 0; }
+
+        // 代用品はログを書かず、フォーカスが無くても動き、読み込みはすぐ終わり、描画は常に裏画面へ
+        public static int SetOutApplicationLogValidFlag(int flag) { return 0; }
+        public static int SetAlwaysRunFlag(int flag) { return 0; }
+        public static int SetUseASyncLoadFlag(int flag) { return 0; }
+        public static int SetDrawScreen(int screen) { return 0; }
 
         public static int SetGraphMode(int w, int h, int colorBitDepth)
         {
