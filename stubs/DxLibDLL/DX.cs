@@ -286,16 +286,23 @@ namespace DxLibDLL
             return sounds.Count - 1;
         }
 
+        // 有効なハンドルの音のファイル名（無効なら null）
+        static string Sound(int soundHandle)
+        {
+            return soundHandle > 0 && soundHandle < sounds.Count ? sounds[soundHandle] : null;
+        }
+
         public static int PlaySoundMem(int soundHandle, int playType)
         {
-            if (soundHandle <= 0 || soundHandle >= sounds.Count) return -1;
-            Console.WriteLine("PlaySoundMem: " + sounds[soundHandle]);
+            string sound = Sound(soundHandle);
+            if (sound == null) return -1;
+            Console.WriteLine("PlaySoundMem: " + sound);
             return 0;
         }
 
         public static int StopSoundMem(int soundHandle)
         {
-            return soundHandle <= 0 || soundHandle >= sounds.Count ? -1 : 0;
+            return Sound(soundHandle) == null ? -1 : 0;
         }
     }
 }
